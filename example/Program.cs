@@ -1,0 +1,26 @@
+// Prints one slip on the stand-in receipt printer, which writes to standard output:
+//   dotnet run --project example -- package <packageId>
+// The database comes from the DATAMODEL environment variable, as an Npgsql connection string.
+using Common;
+using Microsoft.PointOfService;
+using System;
+
+Settings.ConnectionString = Environment.GetEnvironmentVariable("DATAMODEL") ?? "Host=localhost;Username=postgres;Database=common";
+Settings.CompanyName = "Example Laundry";
+Settings.CompanyAddress = "1 Main Road, Cape Town";
+Settings.CompanyPhone = "021 555 0100";
+Settings.CompanyEmail = "info@example.com";
+Settings.CompanyVatNumber = "4000000000";
+
+var posPrinter = new PosPrinter(Console.Out);
+int id;
+
+switch (args.Length > 0 ? args[0] : string.Empty)
+{
+	case "package" when args.Length == 2 && int.TryParse(args[1], out id):
+		ReceiptPrinter.PrintPackage(posPrinter, id);
+		return 0;
+}
+
+Console.Error.WriteLine("usage: example package <packageId>");
+return 1;

@@ -1,0 +1,9 @@
+namespace Common
+{
+    public class InventoryItemTypeCategory
+    {
+        public int InventoryItemTypeCategoryId { get; set; }
+        public string Category { get; set; }
+        public int OrderPriority { get; set; }
+    }
+}

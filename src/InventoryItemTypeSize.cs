@@ -1,0 +1,9 @@
+namespace Common
+{
+    public class InventoryItemTypeSize
+    {
+        public int InventoryItemTypeSizeId { get; set; }
+        public string Size { get; set; }
+        public int OrderPriority { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common
+{
+    public class OperatorLogin
+    {
+        public string Username { get; set; }
+    }
+}

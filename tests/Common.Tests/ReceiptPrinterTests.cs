@@ -1,0 +1,102 @@
+using Common;
+using Microsoft.PointOfService;
+using System;
+using System.IO;
+using Xunit;
+
+namespace Common.Tests
+{
+	/// <summary>
+	/// Runs each print job against the database named by the DATAMODEL environment variable, made
+	/// from src/DataModel.sql, and reads what the stand-in printer wrote.
+	/// </summary>
+	public class ReceiptPrinterTests
+	{
+		private const string Cut = "\u001B|fP";
+
+		public ReceiptPrinterTests()
+		{
+			Settings.ConnectionString = Environment.GetEnvironmentVariable("DATAMODEL");
+			Settings.CompanyName = "Test Laundry";
+		}
+
+		private static string Print(Action<PosPrinter> job)
+		{
+			var output = new StringWriter();
+			job(new PosPrinter(output));
+			return output.ToString();
+		}
+
+		private static T Save<T>(T entity) where T : class
+		{
+			using (var db = new DataModel())
+			{
+				db.Add(entity);
+				db.SaveChanges();
+			}
+			return entity;
+		}
+
+		private static Invoice NewInvoice(string reference)
+		{
+			return new Invoice
+			{
+				Customer = new Customer { Name = "Bay Hotel", AddressLine1 = "1 Beach Road", AddressCity = "Cape Town" },
+				Workload = new Workload
+				{
+					Reference = reference,
+					DateCreated = DateTime.Now,
+					WorkloadType = new WorkloadType { Type = "Hot Wash" },
+					WorkloadStatus = new WorkloadStatus { Status = "Open" }
+				}
+			};
+		}
+
+		private static InvoiceItem AddItem(Invoice invoice, InventoryItemTypeCategory category, string itemType, string size, int count, int cost = 0)
+		{
+			var item = new InvoiceItem
+			{
+				Invoice = invoice,
+				ItemCount = count,
+				InventoryItemType = new InventoryItemType
+				{
+					ItemType = itemType,
+					Cost = cost,
+					InventoryItemTypeCategoryId = category.InventoryItemTypeCategoryId,
+					InventoryItemTypeSize = new InventoryItemTypeSize { Size = size }
+				}
+			};
+			invoice.InvoiceItems.Add(item);
+			return item;
+		}
+
+		[Fact]
+		public void PrintPackagePrintsLabel()
+		{
+			var category = Save(new InventoryItemTypeCategory { Category = "Laundry" });
+			var package = Save(new Package { ItemCount = 5, InvoiceItem = AddItem(NewInvoice("WO-77"), category, "Shirt", "Large", 12) });
+
+			var label = Print(p => ReceiptPrinter.PrintPackage(p, package.PackageId));
+
+			Assert.Contains("Bay Hotel\n", label);
+			Assert.Contains("1 Beach Road\n", label);
+			Assert.Contains("Cape Town\n", label);
+			Assert.Contains("PACKAGE\n", label);
+			Assert.Contains("WorkOrder Id: WO-77\n", label);
+			Assert.Contains("5 x Large Shirt\n", label);
+			Assert.Contains("[Code39 2" + package.PackageId.ToString("D10") + "]", label);
+			Assert.EndsWith(Cut, label);
+		}
+
+		[Fact]
+		public void PrintPackageShowsWorkloadIdWithoutReferenceAndNothingForUnknownPackage()
+		{
+			var category = Save(new InventoryItemTypeCategory { Category = "Laundry" });
+			var invoice = NewInvoice(null);
+			var package = Save(new Package { ItemCount = 1, InvoiceItem = AddItem(invoice, category, "Towel", "Small", 1) });
+
+			Assert.Contains("WorkOrder Id: " + invoice.WorkloadId + "\n", Print(p => ReceiptPrinter.PrintPackage(p, package.PackageId)));
+			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintPackage(p, -1)));
+		}
+	}
+}
