@@ -1,5 +1,6 @@
 // Prints one slip on the stand-in receipt printer, which writes to standard output:
 //   dotnet run --project example -- package <packageId>
+//   dotnet run --project example -- trolley <invoiceId>
 // The database comes from the DATAMODEL environment variable, as an Npgsql connection string.
 using Common;
 using Microsoft.PointOfService;
@@ -20,7 +21,10 @@ switch (args.Length > 0 ? args[0] : string.Empty)
 	case "package" when args.Length == 2 && int.TryParse(args[1], out id):
 		ReceiptPrinter.PrintPackage(posPrinter, id);
 		return 0;
+	case "trolley" when args.Length == 2 && int.TryParse(args[1], out id):
+		ReceiptPrinter.PrintTrolleyNotes(posPrinter, id);
+		return 0;
 }
 
-Console.Error.WriteLine("usage: example package <packageId>");
+Console.Error.WriteLine("usage: example package <packageId> | trolley <invoiceId>");
 return 1;

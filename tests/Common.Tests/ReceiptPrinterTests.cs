@@ -2,6 +2,7 @@ using Common;
 using Microsoft.PointOfService;
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Common.Tests
@@ -97,6 +98,38 @@ namespace Common.Tests
 
 			Assert.Contains("WorkOrder Id: " + invoice.WorkloadId + "\n", Print(p => ReceiptPrinter.PrintPackage(p, package.PackageId)));
 			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintPackage(p, -1)));
+		}
+
+		[Fact]
+		public void PrintTrolleyNotesPrintsOneSlipPerCategoryWithItems()
+		{
+			var laundry = Save(new InventoryItemTypeCategory { Category = "Laundry" });
+			var linen = Save(new InventoryItemTypeCategory { Category = "Linen" });
+			Save(new InventoryItemTypeCategory { Category = "Food and Bev" });
+			var invoice = NewInvoice("WO-80");
+			AddItem(invoice, laundry, "Shirt", "Small", 4);
+			AddItem(invoice, laundry, "Shirt", "Large", 3);
+			AddItem(invoice, linen, "Sheet", "Double", 2);
+			Save(invoice);
+
+			var slips = Print(p => ReceiptPrinter.PrintTrolleyNotes(p, invoice.InvoiceId)).Split(Cut);
+
+			Assert.Equal(new[] { true, true, false }, slips.Select(s => s.Contains("Bay Hotel\n")));
+			Assert.Equal(string.Empty, slips[2]);
+			var shirts = Assert.Single(slips, s => s.Contains("Laundry\n"));
+			Assert.Equal(2, shirts.Split("Shirt\n").Length);
+			Assert.Matches(@"  Small +x 4\n", shirts);
+			Assert.Matches(@"  Large +x 3\n", shirts);
+			Assert.Matches(@"Total +7\n", shirts);
+			var sheets = Assert.Single(slips, s => s.Contains("Linen\n"));
+			Assert.Matches(@"Sheet\n  Double +x 2\n", sheets);
+			Assert.Matches(@"Total +2\n", sheets);
+		}
+
+		[Fact]
+		public void PrintTrolleyNotesPrintsNothingForUnknownInvoice()
+		{
+			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintTrolleyNotes(p, -1)));
 		}
 	}
 }
