@@ -84,3 +84,28 @@ CREATE TABLE "Packages" (
     "DispatchId" integer REFERENCES "Dispatches",
     "ItemCount" integer NOT NULL
 );
+
+-- One row per invoice, for PrintInvoice.
+CREATE VIEW "vwInvoicesReadyToPrint2" AS
+SELECT i."InvoiceId" AS "Id", i."Printed", i."WorkloadId", w."DateCreated"
+FROM "Invoices" i
+JOIN "Workloads" w ON w."WorkloadId" = i."WorkloadId";
+
+-- The invoice items of a dispatch's invoice, each with what the dispatch's packages hold of it,
+-- ordered as PrintInvoice prints its headings: category, item type, size.
+CREATE FUNCTION "GetWorkloadInventoryForDispatches"("deliveryId" integer)
+RETURNS TABLE ("Category" text, "ItemType" text, "Size" text, "ItemCount" integer, "Cost" integer,
+    "BadCount" integer, "CondemnedPrinted" integer)
+LANGUAGE sql STABLE AS $$
+    SELECT c."Category", t."ItemType", s."Size",
+        (SELECT COALESCE(SUM(p."ItemCount"), 0)::integer FROM "Packages" p
+            WHERE p."InvoiceItemId" = ii."InvoiceItemId" AND p."DispatchId" = d."DispatchId"),
+        t."Cost", ii."BadCount", ii."CondemnedPrinted"
+    FROM "Dispatches" d
+    JOIN "InvoiceItems" ii ON ii."InvoiceId" = d."InvoiceId"
+    JOIN "InventoryItemTypes" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
+    JOIN "InventoryItemTypeCategories" c ON c."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
+    JOIN "InventoryItemTypeSizes" s ON s."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
+    WHERE d."DispatchId" = "deliveryId"
+    ORDER BY c."OrderPriority", t."ItemType", s."OrderPriority";
+$$;

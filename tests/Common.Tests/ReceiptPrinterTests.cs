@@ -71,6 +71,25 @@ namespace Common.Tests
 			return item;
 		}
 
+		/// <summary>
+		/// Saves a dispatch of the invoice with one package for each of its items, holding all of it.
+		/// </summary>
+		private static Dispatch Pack(Invoice invoice, string bagSeal)
+		{
+			var dispatch = Save(new Dispatch { Invoice = invoice, BagSeal = bagSeal });
+			using (var db = new DataModel())
+			{
+				db.Packages.AddRange(invoice.InvoiceItems.Select(i => new Package
+				{
+					InvoiceItemId = i.InvoiceItemId,
+					DispatchId = dispatch.DispatchId,
+					ItemCount = i.ItemCount
+				}));
+				db.SaveChanges();
+			}
+			return dispatch;
+		}
+
 		[Fact]
 		public void PrintPackagePrintsLabel()
 		{
@@ -130,6 +149,49 @@ namespace Common.Tests
 		public void PrintTrolleyNotesPrintsNothingForUnknownInvoice()
 		{
 			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintTrolleyNotes(p, -1)));
+		}
+
+		[Fact]
+		public void PrintInvoicePrintsTaxInvoiceOfDelivery()
+		{
+			var laundry = Save(new InventoryItemTypeCategory { Category = "Laundry" });
+			var linen = Save(new InventoryItemTypeCategory { Category = "Linen" });
+			var invoice = NewInvoice("WO-90");
+			AddItem(invoice, laundry, "Shirt", "Large", 3, 1250);
+			AddItem(invoice, linen, "Sheet", "Double", 2, 500).BadCount = 1;
+			var dispatch = Pack(invoice, "S-90");
+
+			var slip = Print(p => ReceiptPrinter.PrintInvoice(p, new OperatorLogin { Username = "Thandi" },
+				invoice.CustomerId, invoice.InvoiceId, dispatch.DispatchId));
+
+			Assert.Contains("Thandi\n", slip);
+			Assert.Contains("|cATAX INVOICE\n", slip);
+			Assert.Contains("|cA" + dispatch.DispatchId + "\n", slip);
+			Assert.Contains("Pre List Number: WO-90\n", slip);
+			Assert.Contains("Wash Type: Hot Wash\n", slip);
+			Assert.Matches(@"  3 x Large +R 37\.50\n", slip);
+			Assert.Matches(@"  2 x Double +R 10\.00\n", slip);
+			Assert.Matches(@"  1 Condemned x Double +R 0\.00\n", slip);
+			Assert.Matches(@"SUB TOTAL +R 47\.50\n", slip);
+			Assert.Matches(@"\+ VAT \(14%\) +R 6\.65\n", slip);
+			Assert.Matches(@"\|2CTOTAL +R 54\.15\n", slip);
+			Assert.Matches(@"Laundry +R 42\.75\n", slip);
+			Assert.Matches(@"Linen +R 11\.40\n", slip);
+			Assert.Contains("[Code39 1" + dispatch.DispatchId.ToString("D10") + "]", slip);
+			Assert.EndsWith(Cut, slip);
+		}
+
+		[Fact]
+		public void PrintInvoiceTitlesReprintAsCopyAndPrintsNothingForUnknownCustomerOrInvoice()
+		{
+			var invoice = NewInvoice("WO-91");
+			invoice.Printed = true;
+			Save(invoice);
+			var login = new OperatorLogin { Username = "Thandi" };
+
+			Assert.Contains("|cACOPY TAX INVOICE\n", Print(p => ReceiptPrinter.PrintInvoice(p, login, invoice.CustomerId, invoice.InvoiceId, 0)));
+			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintInvoice(p, login, -1, invoice.InvoiceId, 0)));
+			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintInvoice(p, login, invoice.CustomerId, -1, 0)));
 		}
 	}
 }
