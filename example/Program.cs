@@ -2,6 +2,7 @@
 //   dotnet run --project example -- package <packageId>
 //   dotnet run --project example -- trolley <invoiceId>
 //   dotnet run --project example -- invoice <operator> <customerId> <invoiceId> <deliveryId>
+//   dotnet run --project example -- dispatch <dispatchId>
 // The database comes from the DATAMODEL environment variable, as an Npgsql connection string.
 using Common;
 using Microsoft.PointOfService;
@@ -29,7 +30,10 @@ switch (args.Length > 0 ? args[0] : string.Empty)
 			&& int.TryParse(args[3], out invoiceId) && int.TryParse(args[4], out deliveryId):
 		ReceiptPrinter.PrintInvoice(posPrinter, new OperatorLogin { Username = args[1] }, customerId, invoiceId, deliveryId);
 		return 0;
+	case "dispatch" when args.Length == 2 && int.TryParse(args[1], out id):
+		ReceiptPrinter.PrintDispatch(posPrinter, id);
+		return 0;
 }
 
-Console.Error.WriteLine("usage: example package <packageId> | trolley <invoiceId>\n       example invoice <operator> <customerId> <invoiceId> <deliveryId>");
+Console.Error.WriteLine("usage: example package <packageId> | trolley <invoiceId> | dispatch <dispatchId>\n       example invoice <operator> <customerId> <invoiceId> <deliveryId>");
 return 1;

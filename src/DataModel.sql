@@ -109,3 +109,23 @@ LANGUAGE sql STABLE AS $$
     WHERE d."DispatchId" = "deliveryId"
     ORDER BY c."OrderPriority", t."ItemType", s."OrderPriority";
 $$;
+
+-- One row per dispatch, for PrintDispatch.
+CREATE VIEW "vwInvoicesReadyToPrint" AS
+SELECT d."DispatchId" AS "Id", i."CustomerId", i."InvoiceId", w."DateCreated"
+FROM "Dispatches" d
+JOIN "Invoices" i ON i."InvoiceId" = d."InvoiceId"
+JOIN "Workloads" w ON w."WorkloadId" = i."WorkloadId";
+
+-- One row per package in a dispatch; BagNumber counts the dispatch's packages from 1.
+CREATE VIEW "vwDispatchBagPackageContents" AS
+SELECT p."DispatchId",
+    ROW_NUMBER() OVER (PARTITION BY p."DispatchId" ORDER BY p."PackageId") AS "BagNumber",
+    c."OrderPriority" AS "Category_OrderPriority", t."ItemType",
+    s."OrderPriority" AS "Size_OrderPriority", p."ItemCount", s."Size"
+FROM "Packages" p
+JOIN "InvoiceItems" ii ON ii."InvoiceItemId" = p."InvoiceItemId"
+JOIN "InventoryItemTypes" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
+JOIN "InventoryItemTypeCategories" c ON c."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
+JOIN "InventoryItemTypeSizes" s ON s."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
+WHERE p."DispatchId" IS NOT NULL;

@@ -193,5 +193,34 @@ namespace Common.Tests
 			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintInvoice(p, login, -1, invoice.InvoiceId, 0)));
 			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintInvoice(p, login, invoice.CustomerId, -1, 0)));
 		}
+
+		[Fact]
+		public void PrintDispatchPrintsBagSlip()
+		{
+			var laundry = Save(new InventoryItemTypeCategory { Category = "Laundry" });
+			var invoice = NewInvoice("WO-95");
+			AddItem(invoice, laundry, "Shirt", "Large", 3);
+			AddItem(invoice, laundry, "Towel", "Small", 5);
+			var dispatch = Pack(invoice, "SEAL-95");
+
+			var slip = Print(p => ReceiptPrinter.PrintDispatch(p, dispatch.DispatchId));
+
+			Assert.Contains("Bay Hotel\n", slip);
+			Assert.Contains("|cABAG\n", slip);
+			Assert.Contains("|cASEAL-95\n", slip);
+			Assert.Contains("Prelist No: WO-95\n", slip);
+			Assert.Matches(@"Package # 1\n\u001B\|N  \d x \w+ \w+\n\u001B\|2CPackage # 2\n\u001B\|N  \d x \w+ \w+\n", slip);
+			Assert.Contains("  3 x Large Shirt\n", slip);
+			Assert.Contains("  5 x Small Towel\n", slip);
+			Assert.Matches(@"Total Items +8\n", slip);
+			Assert.Contains("[Code39 3" + dispatch.DispatchId.ToString("D10") + "]", slip);
+			Assert.EndsWith(Cut, slip);
+		}
+
+		[Fact]
+		public void PrintDispatchPrintsNothingForUnknownDispatch()
+		{
+			Assert.Equal(string.Empty, Print(p => ReceiptPrinter.PrintDispatch(p, -1)));
+		}
 	}
 }
