@@ -11,13 +11,12 @@ namespace Common
 	{
 		/// <summary>
 		/// Pads with spaces so the right text ends at column lineLength, e.g. width 42, "Total" and
-		/// "12" get 35 spaces between them. If left plus right is longer than lineLength, the count
-		/// goes negative and the string constructor throws ArgumentOutOfRangeException, which the
-		/// callers' PosControlException handlers do not catch.
+		/// "12" get 35 spaces between them. If left plus right is longer than lineLength, no spaces
+		/// are added and the printer wraps the line.
 		/// </summary>
 		private static string Justify(int lineLength, string left, string right)
 		{
-			string filler = new string(' ', lineLength - left.Length - right.Length);
+			string filler = new string(' ', Math.Max(0, lineLength - left.Length - right.Length));
 
 			return left + filler + right;
 		}
@@ -301,7 +300,7 @@ namespace Common
 							sb.Append(PosPrint("|100uF" + item.ItemType + "\n"));
 						}
 
-						if (item.ItemCount != 0 || item.ItemCount == null)
+						if (item.ItemCount != 0 && item.ItemCount != null)
 						{
 							// Cost is held in cents, e.g. 3 items at 1250 gives R 37.50.
 							double lineCost = ((double)item.ItemCount * item.Cost.Value) / 100;
@@ -324,7 +323,7 @@ namespace Common
 								double Condemned = 0;
 								subTotal += Condemned;
 
-								string left = String.Format("  {0} Condemned x {1}", item.BadCount, item.Size);
+								string left = String.Format("  {0} Condemned x {1}", items22, item.Size);
 								string right = String.Format("R {0}", Condemned.ToString("F"));
 
 								string justify = Justify(posPrinter.RecLineChars, left, right);
