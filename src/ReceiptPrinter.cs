@@ -314,17 +314,17 @@ namespace Common
 
 						if (item.BadCount != 0 || item.BadCount == null)
 						{
-							var items22 = item.BadCount - item.CondemnedPrinted;
+							var condemnedToPrint = item.BadCount - item.CondemnedPrinted;
 
-							if (items22 > 0 && items22 != null)
+							if (condemnedToPrint > 0 && condemnedToPrint != null)
 							{
 								// Condemned items are listed at zero cost, so they appear on the
 								// invoice without changing the subtotal.
-								double Condemned = 0;
-								subTotal += Condemned;
+								double condemnedCost = 0;
+								subTotal += condemnedCost;
 
-								string left = String.Format("  {0} Condemned x {1}", items22, item.Size);
-								string right = String.Format("R {0}", Condemned.ToString("F"));
+								string left = String.Format("  {0} Condemned x {1}", condemnedToPrint, item.Size);
+								string right = String.Format("R {0}", condemnedCost.ToString("F"));
 
 								string justify = Justify(posPrinter.RecLineChars, left, right);
 								sb.Append(PosPrint(justify + "\n"));
