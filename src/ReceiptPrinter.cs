@@ -29,7 +29,7 @@ namespace Common
 		private static string PosPrint(params string[] p)
 		{
 			return string.Join(string.Empty, p.Select(
-				o => o.ToString().Replace("|", "\u001B|")).ToArray());
+				o => o.Replace("|", "\u001B|")));
 		}
 
 		/// <summary>
@@ -75,7 +75,7 @@ namespace Common
 						// The month is printed as a full name, e.g. 05/March/2024  14:30. The "/"
 						// separator comes from the invariant-style DateTimeFormatInfo created
 						// here, not from the machine culture.
-						sb.Append(PosPrint("|300uF|bC" + DateTime.Now.ToString("dd/MMMM/yyyy  HH:mm", new System.Globalization.DateTimeFormatInfo() { MonthDayPattern = "MMMM" }) + "\n"));
+						sb.Append(PosPrint("|300uF|bC" + DateTime.Now.ToString("dd/MMMM/yyyy  HH:mm", new DateTimeFormatInfo() { MonthDayPattern = "MMMM" }) + "\n"));
 
 						sb.Append(PosPrint("|500uF"));
 
@@ -534,7 +534,7 @@ namespace Common
 			sb.Append(PosPrint("Email: " + Settings.CompanyEmail + "\n"));
 			sb.Append(PosPrint("VAT no: " + Settings.CompanyVatNumber + "\n"));
 
-			sb.Append(PosPrint(DateTime.Now.ToString("dd/MMMM/yyyy  HH:mm", new System.Globalization.DateTimeFormatInfo() { MonthDayPattern = "MMMM" }) + "\n"));
+			sb.Append(PosPrint(DateTime.Now.ToString("dd/MMMM/yyyy  HH:mm", new DateTimeFormatInfo() { MonthDayPattern = "MMMM" }) + "\n"));
 
 			return sb.ToString();
 		}
